@@ -17,7 +17,7 @@ namespace UNotepad_Updater
                 string s = args[0];
                 if (Regex.IsMatch(s, Regex.Escape("-path="), RegexOptions.IgnoreCase))
                 {
-                    InstallPath = s.Replace("-path=", "");
+                    InstallPath = Regex.Replace(s, Regex.Escape("-path="), "", RegexOptions.IgnoreCase);
                 }
             }
             else
