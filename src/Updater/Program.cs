@@ -30,9 +30,9 @@ namespace UNotepad_Updater
 
         static async Task KillUNotepadProcess()
         {
-            Process[] res = Process.GetProcessesByName("UNotepad");
+            Process[] processes = Process.GetProcessesByName("UNotepad");
 
-            foreach (Process p in res)
+            foreach (Process p in processes)
             {
                 try
                 {
